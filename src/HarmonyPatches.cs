@@ -19,8 +19,8 @@ namespace RWoM_SkillTracker_Patch
 
                 var guardMethod = AccessTools.Method(typeof(TorannMagic_Prefix_Guard), nameof(TorannMagic_Prefix_Guard.BeforeTorannPrefix));
                 
-                // Priority 800 runs this guard ahead of prefixes at Harmony's default priority.
-                harmony.Patch(prefix, prefix: new HarmonyMethod(guardMethod) { priority = 800 });
+                // Priority.First runs this guard ahead of prefixes at Harmony's default priority.
+                harmony.Patch(prefix, prefix: new HarmonyMethod(guardMethod) { priority = Priority.First });
                 Log.Message("[RWoM_SkillTracker_Patch] Successfully patched TorannMagic's skillTracker prefix");
             }
             catch (System.Exception ex) {
